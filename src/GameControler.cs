@@ -132,7 +132,7 @@ public class GameControler : MonoBehaviour
     }
     
     private void setExtraDisabled() {
-		TopButton.setMid();
+		TopButton.setMid(true);
 		MidButton.setMid();
 		BotButton.setMid();
     }
