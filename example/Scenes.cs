@@ -24,8 +24,8 @@ public static class Scenes
 
     /// <summary>
     /// A square map: the blue base at (0, 0), the red base at (200, 200); the top lane turns at
-    /// (0, 200), the bottom lane at (200, 0), the mid lane runs between the bases. Each side has a
-    /// cannon on the mid lane and a dragon spawn off the map's corner.
+    /// (0, 200), the bottom lane at (200, 0), the mid lane runs between the bases. Each side's cannon
+    /// stands before its building, where the lanes meet, and its dragon spawn off the map's corner.
     /// </summary>
     static void InGame()
     {
@@ -73,10 +73,10 @@ public static class Scenes
         game.Dragon1 = Dragon("Team2");
         game.Dragon2 = Dragon("Team1");
 
-        Structure("Blue_Buildingcannon", "Team1", At(0, 0), 300);
-        Structure("Red_Buildingcannon", "Team2", At(200, 200), 300);
-        Cannon blueCannon = Structure("Blue_cannon", "Team1", At(60, 60), 150).AddComponent<Cannon>();
-        Cannon redCannon = Structure("Red_cannon", "Team2", At(140, 140), 150).AddComponent<Cannon>();
+        Structure("Blue_Buildingcannon", "Team1", At(0, 0), 1500);
+        Structure("Red_Buildingcannon", "Team2", At(200, 200), 1500);
+        Cannon blueCannon = Structure("Blue_cannon", "Team1", At(20, 20), 150).AddComponent<Cannon>();
+        Cannon redCannon = Structure("Red_cannon", "Team2", At(180, 180), 150).AddComponent<Cannon>();
         blueCannon.Damage = redCannon.Damage = 8;
         blueCannon.Range = redCannon.Range = 25;
 
