@@ -38,7 +38,7 @@ namespace UnityEngine
                     }
                 }
             }
-            foreach (Object o in new List<Object>(map.Values))
+            foreach (Object o in map.Values)
             {
                 if (o is MonoBehaviour b) Runner.Send(b, "Awake");
             }
