@@ -53,8 +53,7 @@ public static class Scenes
         Click(quit.gameObject, quit.gameOver);
 
         GameObject damageText = DamageText();
-        Knight[] blue = { Unit("BlueMouse", "Team1", 5, 100, 10, damageText), Unit("BlueShooter", "Team1", 10, 60, 20, damageText), Unit("BlueGuardian", "Team1", 3, 250, 8, damageText) };
-        Knight[] red = { Unit("RedMouse", "Team2", 5, 100, 10, damageText), Unit("RedShooter", "Team2", 10, 60, 20, damageText), Unit("RedGuardian", "Team2", 3, 250, 8, damageText) };
+        Knight[] blue = Units("Blue", "Team1", damageText), red = Units("Red", "Team2", damageText);
 
         GameObject blueWay = Make("BWayPoints"), redWay = Make("RWayPoints");
         for (int k = 1; k <= 4; k++)
@@ -216,6 +215,16 @@ public static class Scenes
         monster.HPBar = HPBar(g);
         return g;
     }
+
+    /// <summary>
+    /// A side's Mouse, Shooter and Guardian prefabs, with the same stats for both sides.
+    /// </summary>
+    static Knight[] Units(string side, string tag, GameObject damageText) => new[]
+    {
+        Unit(side + "Mouse", tag, 5, 100, 10, damageText),
+        Unit(side + "Shooter", tag, 10, 60, 20, damageText),
+        Unit(side + "Guardian", tag, 3, 250, 8, damageText)
+    };
 
     static Knight Unit(string name, string tag, int damage, float hp, int range, GameObject damageText)
     {
