@@ -23,8 +23,7 @@ while (!Runner.Quit && (line = Console.ReadLine()) != null)
             Console.Error.WriteLine("No active button named " + name);
             continue;
         }
-        button.onClick.Invoke();
-        Runner.Run(0);
+        Runner.Click(button);
     }
     else
     {

@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -8,8 +9,9 @@ public class MenuTests
     {
         Play.Load("Main UI");
         Play.Click("StartButton");
-        Runner.Run(0);
+        Play.Click("RShooterButton");
         Assert.Equal("Time\n00:00", Play.Text("timeText"));
+        Play.Near(188, 188, Play.Named("RedShooter(Clone)").Single().transform.position);
         Play.Game.ResultDisplay(true);
         Play.Click("MainMenuButton");
         Assert.True(GameObject.Find("StartButton"));

@@ -24,11 +24,7 @@ static class Play
 
     public static void Press(params KeyCode[] keys) => Runner.Run(0, keys);
 
-    public static void Click(string name)
-    {
-        GameObject.Find(name).GetComponent<Button>().onClick.Invoke();
-        Runner.Run(0);
-    }
+    public static void Click(string name) => Runner.Click(GameObject.Find(name).GetComponent<Button>());
 
     public static string Text(string name) => GameObject.Find(name).GetComponent<Text>().text;
 

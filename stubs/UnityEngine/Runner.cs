@@ -36,6 +36,7 @@ namespace UnityEngine
         }
 
         internal static string pending;
+        static UI.Button clicked;
         internal static readonly List<Invoke> invokes = new List<Invoke>();
         internal static readonly List<(GameObject target, double due)> destroys = new List<(GameObject, double)>();
         static HashSet<(SphereCollider, SphereCollider)> touching = new HashSet<(SphereCollider, SphereCollider)>();
@@ -93,6 +94,16 @@ namespace UnityEngine
             Input.held.Clear();
         }
 
+        /// <summary>
+        /// Clicks the button in one frame, after its Start calls and before its Update calls, where
+        /// the engine's event system hands out clicks.
+        /// </summary>
+        public static void Click(UI.Button button)
+        {
+            clicked = button;
+            Run(0);
+        }
+
         static void Frame()
         {
             Now += Step;
@@ -106,6 +117,8 @@ namespace UnityEngine
                     Send(b, "Start");
                 }
             }
+            clicked?.onClick.Invoke();
+            clicked = null;
             foreach (MonoBehaviour b in behaviours)
             {
                 if (Runs(b)) Send(b, "Update");
