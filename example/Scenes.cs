@@ -128,6 +128,9 @@ public static class Scenes
         Make("Point1", route, At(40, 0));
         Make("Point2", route, At(40, 40));
         Way way = route.AddComponent<Way>();
+        // Monster pays a death to the Canvas's GameControler; the prototype has no match screen, so
+        // it stays disabled and is only paid.
+        Make("Canvas").AddComponent<GameControler>().enabled = false;
         Walker("EnemyBug", "enemyBug", At(-5, 0), way);
         Walker("Enemy", "enemy", At(-15, 0), way);
         Collider(Make("Castle", null, At(40, 40)), 2).AddComponent<Castle>();

@@ -62,5 +62,8 @@ public class PrototypeTests
         }, 30);
         Assert.Subset(hits, new HashSet<string> { "5", "10", "15", "20" });
         Assert.All(team1, m => Assert.True(m));
+        Assert.Equal(13, Play.Game.money1);
+        Runner.Run(0.3f);
+        Assert.Empty(Play.Named("DamageText(Clone)"));
     }
 }
