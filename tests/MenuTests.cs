@@ -15,7 +15,7 @@ public class MenuTests
         Play.Game.ResultDisplay(true);
         Play.Click("MainMenuButton");
         Assert.True(GameObject.Find("StartButton"));
-        Assert.False(GameObject.Find("Canvas").GetComponent<GameControler>());
+        Assert.False(Play.Game);
     }
 
     [Fact]
