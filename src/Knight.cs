@@ -119,6 +119,7 @@ public class Knight : MonoBehaviour
                 fTickTime = 0f;
                 return;
             }
+            Target = null;
 
         }
         else

@@ -73,6 +73,7 @@ public class Knight2 : MonoBehaviour
                 Debug.Log("약간 많이 코드 꼬일거 같지만 대충 넣어보는 한수#########################");
                 return;
             }
+            Target = null;
 
         }
         else

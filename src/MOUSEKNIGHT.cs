@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Polled ten times a second via InvokeRepeating, so Time.deltaTime here is one frame's time, not
-/// the 0.1 s interval.
+/// Polled ten times a second via InvokeRepeating, so each poll counts the 0.1 s interval, not one
+/// frame's Time.deltaTime.
 /// </summary>
 public class MOUSEKNIGHT : MonoBehaviour
 {
@@ -49,9 +49,7 @@ public class MOUSEKNIGHT : MonoBehaviour
         {
             Target = nearestMonster;
 
-            fTickTime += Time.deltaTime;
-            // Because fTickTime only grows by one frame per 0.1 s poll, the real attack gap is far
-            // longer than 0.1 s.
+            fTickTime += 0.1f;
             if (fTickTime >= fDestroyTime)
             {
                 Debug.Log("어택쓰111111111111111111111111111111111111");
@@ -76,7 +74,7 @@ public class MOUSEKNIGHT : MonoBehaviour
                 RUN();
 
                 Vector3 dir = Target.transform.position - transform.position;
-                transform.Translate(dir.normalized * 10f * Time.deltaTime, Space.World);
+                transform.Translate(dir.normalized * 10f * 0.1f, Space.World);
                 transform.rotation = Quaternion.LookRotation(dir);
 
                 Target = null;

@@ -16,8 +16,7 @@ public class Soldier : MonoBehaviour
     public GameObject nearestMonster;
     public GameObject[] Monsters;
     /// <summary>
-    /// Attack gap threshold; since only one frame's deltaTime is added per 0.1 s poll, hits come
-    /// far slower than every 0.27 s.
+    /// Attack gap threshold; each 0.1 s poll adds its interval, so hits come every 0.3 s.
     /// </summary>
     private float fDestroyTime = 0.27f;
     private float fTickTime;
@@ -52,7 +51,7 @@ public class Soldier : MonoBehaviour
         {
             Target = nearestMonster;
 
-            fTickTime += Time.deltaTime;
+            fTickTime += 0.1f;
             if (fTickTime >= fDestroyTime)
             {
                 Debug.Log("어택쓰111111111111111111111111111111111111");
@@ -65,6 +64,7 @@ public class Soldier : MonoBehaviour
                 Debug.Log("약간 많이 코드 꼬일거 같지만 대충 넣어보는 한수#########################");
                 return;
             }
+            Target = null;
 
         }
         else
@@ -78,7 +78,7 @@ public class Soldier : MonoBehaviour
                 RUN();
 
                 Vector3 dir = Target.transform.position - transform.position;
-                transform.Translate(dir.normalized * 10f * Time.deltaTime, Space.World);
+                transform.Translate(dir.normalized * 10f * 0.1f, Space.World);
                 transform.rotation = Quaternion.LookRotation(dir);
 
                 Target = null;

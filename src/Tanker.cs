@@ -67,9 +67,9 @@ public class Tanker : MonoBehaviour
         if (shortestDistance <= Range)
         {
             Target = nearestMonster;
-            // This runs from InvokeRepeating, so deltaTime is the last frame's time, not the 0.1 s
-            // interval. The timer counts frames' worth of time and not real elapsed time.
-            fTickTime += Time.deltaTime;
+            // This runs from InvokeRepeating, so each tick adds its 0.1 s interval, not the last
+            // frame's deltaTime.
+            fTickTime += 0.1f;
             if (fTickTime >= fDestroyTime)
             {
                 Debug.Log("어택쓰111111111111111111111111111111111111");
@@ -79,6 +79,7 @@ public class Tanker : MonoBehaviour
                 fTickTime = 0;
                 Debug.Log("약간 많이 코드 꼬일거 같지만 대충 넣어보는 한수#########################");
             }
+            Target = null;
         }
         else
         {
@@ -88,9 +89,8 @@ public class Tanker : MonoBehaviour
 
                 RUN();
                 Vector3 TargetDir = Target.transform.position - transform.position;
-                // The step length also uses frame deltaTime, so with deltaTime 0.016 it moves 0.16
-                // units per tick.
-                transform.Translate(TargetDir.normalized * 10 * Time.deltaTime, Space.World); transform.rotation = Quaternion.LookRotation(TargetDir); Target = null;
+                // The step length also uses the 0.1 s interval, so it moves 1 unit per tick.
+                transform.Translate(TargetDir.normalized * 10 * 0.1f, Space.World); transform.rotation = Quaternion.LookRotation(TargetDir); Target = null;
 
             }
             RUN();

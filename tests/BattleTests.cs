@@ -50,6 +50,20 @@ public class BattleTests
     }
 
     [Fact]
+    public void AUnitLetsGoOfAnEnemyThatLeavesItsRangeBeforeTheHit()
+    {
+        Play.Load("InGame UI");
+        Play.Click("RKnightButton");
+        Play.Press(KeyCode.G);
+        GameObject red = Play.Named("RedMouse(Clone)").Single(), blue = Play.Named("BlueMouse(Clone)").Single();
+        Play.Until(() => Vector3.Distance(red.transform.position, blue.transform.position) <= 10, 20);
+        Runner.Run(0.1f);
+        red.transform.position += new Vector3(0, 0, 100);
+        Runner.Run(0.3f);
+        Assert.Equal(100, red.GetComponent<Monster>().HP);
+    }
+
+    [Fact]
     public void CannonHitsTheNearestEnemyUnitEveryHalfSecondAndMore()
     {
         Play.Load("InGame UI");

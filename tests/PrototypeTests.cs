@@ -46,6 +46,26 @@ public class PrototypeTests
         Assert.Equal(end, bug.transform.position);
     }
 
+    /// <summary>
+    /// Each poll counts 0.1 s: units close in a unit a poll and the Shooter hits on its third; a
+    /// target that leaves before the hit is let go.
+    /// </summary>
+    [Fact]
+    public void PolledUnitsKeepTimeAndLetGoOfATargetThatLeaves()
+    {
+        Play.Load("Prototype");
+        Monster mouse = GameObject.Find("Mouse").GetComponent<Monster>(), tanker = GameObject.Find("Guardian").GetComponent<Monster>();
+        Play.Until(() => tanker.HP < 300, 1);
+        Assert.Equal(285, tanker.HP);
+        Assert.InRange(Vector3.Distance(mouse.transform.position, tanker.transform.position), 0, 3);
+        Runner.Run(0.1f);
+        float hp = tanker.HP;
+        tanker.transform.position += new Vector3(0, 0, 60);
+        Runner.Run(0.5f);
+        Assert.Equal(hp, tanker.HP);
+        Assert.Equal(100, mouse.HP);
+    }
+
     [Fact]
     public void SingleKindUnitsHuntEachOtherUntilOneSideIsDead()
     {
@@ -61,7 +81,8 @@ public class PrototypeTests
             return !tanker;
         }, 30);
         Assert.Subset(hits, new HashSet<string> { "5", "10", "15", "20" });
-        Assert.All(team1, m => Assert.True(m));
+        Assert.False(team1[0]);
+        Assert.True(team1[1] && team1[2]);
         Assert.Equal(13, Play.Game.money1);
         Runner.Run(0.3f);
         Assert.Empty(Play.Named("DamageText(Clone)"));
