@@ -304,27 +304,25 @@ public class Spawner : MonoBehaviour
                 {
                     case 1:
                         Way[0] = GameObject.Find("RWayPoints/TopWayPoint (11)").transform;
-                        // This point is looked up by its bare name, without the RWayPoints path,
-                        // so any object in the scene with this name can match.
-                        Way[1] = GameObject.Find("TopWayPoint (12)").transform;
+                        Way[1] = GameObject.Find("RWayPoints/TopWayPoint (12)").transform;
                         Way[2] = GameObject.Find("RWayPoints/TopWayPoint (13)").transform;
                         Way[3] = GameObject.Find("RWayPoints/LastPoint").transform;
                         break;
                     case 2:
                         Way[0] = GameObject.Find("RWayPoints/TopWayPoint (21)").transform;
-                        Way[1] = GameObject.Find("TopWayPoint (22)").transform;
+                        Way[1] = GameObject.Find("RWayPoints/TopWayPoint (22)").transform;
                         Way[2] = GameObject.Find("RWayPoints/TopWayPoint (23)").transform;
                         Way[3] = GameObject.Find("RWayPoints/LastPoint").transform;
                         break;
                     case 3:
                         Way[0] = GameObject.Find("RWayPoints/TopWayPoint (31)").transform;
-                        Way[1] = GameObject.Find("TopWayPoint (32)").transform;
+                        Way[1] = GameObject.Find("RWayPoints/TopWayPoint (32)").transform;
                         Way[2] = GameObject.Find("RWayPoints/TopWayPoint (33)").transform;
                         Way[3] = GameObject.Find("RWayPoints/LastPoint").transform;
                         break;
                     case 4:
                         Way[0] = GameObject.Find("RWayPoints/TopWayPoint (41)").transform;
-                        Way[1] = GameObject.Find("TopWayPoint (42)").transform;
+                        Way[1] = GameObject.Find("RWayPoints/TopWayPoint (42)").transform;
                         Way[2] = GameObject.Find("RWayPoints/TopWayPoint (43)").transform;
                         Way[3] = GameObject.Find("RWayPoints/LastPoint").transform;
                         break;
@@ -362,25 +360,25 @@ public class Spawner : MonoBehaviour
                 {
                     case 1:
                         Way[0] = GameObject.Find("RWayPoints/BotWayPoint (11)").transform;
-                        Way[1] = GameObject.Find("BotWayPoint (12)").transform;
+                        Way[1] = GameObject.Find("RWayPoints/BotWayPoint (12)").transform;
                         Way[2] = GameObject.Find("RWayPoints/BotWayPoint (13)").transform;
                         Way[3] = GameObject.Find("RWayPoints/LastPoint").transform;
                         break;
                     case 2:
                         Way[0] = GameObject.Find("RWayPoints/BotWayPoint (21)").transform;
-                        Way[1] = GameObject.Find("BotWayPoint (22)").transform;
+                        Way[1] = GameObject.Find("RWayPoints/BotWayPoint (22)").transform;
                         Way[2] = GameObject.Find("RWayPoints/BotWayPoint (23)").transform;
                         Way[3] = GameObject.Find("RWayPoints/LastPoint").transform;
                         break;
                     case 3:
                         Way[0] = GameObject.Find("RWayPoints/BotWayPoint (31)").transform;
-                        Way[1] = GameObject.Find("BotWayPoint (32)").transform;
+                        Way[1] = GameObject.Find("RWayPoints/BotWayPoint (32)").transform;
                         Way[2] = GameObject.Find("RWayPoints/BotWayPoint (33)").transform;
                         Way[3] = GameObject.Find("RWayPoints/LastPoint").transform;
                         break;
                     case 4:
                         Way[0] = GameObject.Find("RWayPoints/BotWayPoint (41)").transform;
-                        Way[1] = GameObject.Find("BotWayPoint (42)").transform;
+                        Way[1] = GameObject.Find("RWayPoints/BotWayPoint (42)").transform;
                         Way[2] = GameObject.Find("RWayPoints/BotWayPoint (43)").transform;
                         Way[3] = GameObject.Find("RWayPoints/LastPoint").transform;
                         break;
