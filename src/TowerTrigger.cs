@@ -7,10 +7,10 @@ public class TowerTrigger : MonoBehaviour
     public GameObject curTarget;
 
     /// <summary>
-    /// Locks the tower onto the first "enemyBug" to enter. Others are ignored until the lock is
-    /// released.
+    /// Locks the tower onto an "enemyBug" inside the trigger. Others are ignored until the lock is
+    /// released; then the next one inside is taken.
     /// </summary>
-    private void OnTriggerEnter(Collider other) {
+    private void OnTriggerStay(Collider other) {
         if (other.CompareTag("enemyBug") && !lockE)
         {
             twr.target = other.gameObject.transform;

@@ -20,12 +20,11 @@ public class bulletTower : MonoBehaviour
         {
             LookAtBul.transform.LookAt(target);
             transform.position = Vector3.MoveTowards(transform.position, target.position, Time.deltaTime * Speed);
+        }
             
-            if (!target)
-            {
-                Destroy(gameObject);
-            }
-            
+        if (!target)
+        {
+            Destroy(gameObject);
         }
     }
 

@@ -46,6 +46,23 @@ public class PrototypeTests
         Assert.Equal(end, bug.transform.position);
     }
 
+    [Fact]
+    public void TheTowerTakesTheNextBugInsideAndABulletGoesWithItsTarget()
+    {
+        Play.Load("Prototype");
+        TowerTrigger trigger = GameObject.Find("TowerTrigger").GetComponent<TowerTrigger>();
+        GameObject bug = GameObject.Find("EnemyBug");
+        GameObject next = Object.Instantiate(bug, bug.transform.position - new Vector3(5, 0, 0), Quaternion.identity);
+        Play.Until(() => trigger.curTarget == next, 10);
+        Assert.Equal(next.transform, trigger.twr.target);
+        Play.Until(() => Play.Named("Bullet(Clone)").Any(b => b.GetComponent<bulletTower>().target == next.transform), 1);
+        GameObject bullet = Play.Named("Bullet(Clone)").Last();
+        Object.Destroy(next);
+        Runner.Run(0);
+        Runner.Run(0);
+        Assert.False(bullet);
+    }
+
     /// <summary>
     /// Each poll counts 0.1 s: units close in a unit a poll and the Shooter hits on its third; a
     /// target that leaves before the hit is let go.

@@ -151,7 +151,7 @@ namespace UnityEngine
 
         /// <summary>
         /// OnTriggerEnter and OnTriggerExit to the behaviours of both objects when two sphere
-        /// colliders start or stop overlapping.
+        /// colliders start or stop overlapping, then OnTriggerStay for each pair that overlaps.
         /// </summary>
         static void Triggers()
         {
@@ -170,6 +170,7 @@ namespace UnityEngine
             {
                 if (!p.a.destroyed && !p.b.destroyed) Touch(p.a, p.b, "OnTriggerExit");
             }
+            foreach ((SphereCollider a, SphereCollider b) p in now) Touch(p.a, p.b, "OnTriggerStay");
             touching = now;
         }
 
