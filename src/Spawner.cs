@@ -67,7 +67,7 @@ public class Spawner : MonoBehaviour
     {
         
         // The side to charge comes from the prefab's tag, not from Team. A Team1 prefab pays from
-        // money1 and reports a shortfall as -1. Any other tag pays from money2 and reports -2.
+        // money1 and reports a shortfall as BLUE. Any other tag pays from money2 and reports RED.
         if (enemyPrefab.tag == "Team1")
         {
             if (enemyPrefab.name.Contains("Mouse"))
@@ -80,7 +80,7 @@ public class Spawner : MonoBehaviour
                 }
                 else
                 {
-                    GameObject.Find("Canvas").GetComponent<GameControler>().noMoney(-1);
+                    GameObject.Find("Canvas").GetComponent<GameControler>().noMoney(BLUE);
                     return;
                 }
             }
@@ -92,7 +92,7 @@ public class Spawner : MonoBehaviour
                 }
                 else
                 {
-                    GameObject.Find("Canvas").GetComponent<GameControler>().noMoney(-1);
+                    GameObject.Find("Canvas").GetComponent<GameControler>().noMoney(BLUE);
                     return;
                 }
             }
@@ -104,7 +104,7 @@ public class Spawner : MonoBehaviour
                 }
                 else
                 {
-                    GameObject.Find("Canvas").GetComponent<GameControler>().noMoney(-1);
+                    GameObject.Find("Canvas").GetComponent<GameControler>().noMoney(BLUE);
                     return;
                 }
             }
@@ -119,7 +119,7 @@ public class Spawner : MonoBehaviour
                 }
                 else
                 {
-                    GameObject.Find("Canvas").GetComponent<GameControler>().noMoney(-2);
+                    GameObject.Find("Canvas").GetComponent<GameControler>().noMoney(RED);
                     return;
                 }
             }
@@ -131,7 +131,7 @@ public class Spawner : MonoBehaviour
                 }
                 else
                 {
-                    GameObject.Find("Canvas").GetComponent<GameControler>().noMoney(-2);
+                    GameObject.Find("Canvas").GetComponent<GameControler>().noMoney(RED);
                     return;
                 }
             }
@@ -143,7 +143,7 @@ public class Spawner : MonoBehaviour
                 }
                 else
                 {
-                    GameObject.Find("Canvas").GetComponent<GameControler>().noMoney(-2);
+                    GameObject.Find("Canvas").GetComponent<GameControler>().noMoney(RED);
                     return;
                 }
             }
