@@ -8,7 +8,7 @@ public class bulletTower : MonoBehaviour
     public float Speed;
     public Transform target;
     public Transform LookAtBul;
-    private float i = 0.2f;
+    private float fDestroyTime = 0.2f;
     public GameObject impactParticle;
     public Vector3 impactNormal;
 
@@ -34,7 +34,7 @@ public class bulletTower : MonoBehaviour
         {
             // Removed 0.2 s after impact. The effect is parented to the target so it follows it,
             // and it is removed after 3 s.
-            Destroy(gameObject, i);
+            Destroy(gameObject, fDestroyTime);
             impactParticle = Instantiate(impactParticle, transform.position, Quaternion.FromToRotation(Vector3.up, impactNormal));
             impactParticle.transform.parent = target.transform;
             Destroy(impactParticle, 3f);
