@@ -16,7 +16,7 @@ public class AlbinoMove : MonoBehaviour
     private float fTickTime;
     public Animator anim;
     public float shortestDistance = Mathf.Infinity;
-    private float fDestroyTime = 0.6f;
+    private float fAttackTime = 0.6f;
 
     void OnDrawGizmosSelected()
     {
@@ -72,8 +72,8 @@ public class AlbinoMove : MonoBehaviour
         if (Target != null)
         {
             fTickTime += Time.deltaTime;
-            // fDestroyTime is the hit interval: one hit per 0.6 s of accumulated frame time.
-            if (fTickTime >= fDestroyTime)
+            // fAttackTime is the hit interval: one hit per 0.6 s of accumulated frame time.
+            if (fTickTime >= fAttackTime)
             {
                 ATTACK();
                 // The target must carry a Monster component. Clearing it forces a fresh

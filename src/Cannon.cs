@@ -15,7 +15,7 @@ public class Cannon : MonoBehaviour
     public float shortestDistance = Mathf.Infinity;
     private float fTickTime;
     private bool isShoot;
-    private float fDestroyTime = 0.6f;
+    private float fAttackTime = 0.6f;
 
     void Start()
     {
@@ -57,7 +57,7 @@ public class Cannon : MonoBehaviour
         if (Target != null)
         {
             fTickTime += Time.deltaTime;
-            if (fTickTime >= fDestroyTime)
+            if (fTickTime >= fAttackTime)
             {
                 // The target needs a Monster component. Clearing it lets the next hit go to
                 // whichever enemy is then nearest.

@@ -27,12 +27,12 @@ public class Knight : MonoBehaviour
     public GameObject nearestMonster;
     public GameObject[] Monsters;
     public int Dinit;
-    private float fDestroyTime;
+    private float fAttackTime;
     private float fTickTime;
 
-    private float MDestroyTime = 0.3f;
-    private float SDestroyTime = 0.3f;
-    private float GDestroyTime = 0.3f;
+    private float MAttackTime = 0.3f;
+    private float SAttackTime = 0.3f;
+    private float GAttackTime = 0.3f;
 
     void OnDrawGizmosSelected()
     {
@@ -74,25 +74,25 @@ public class Knight : MonoBehaviour
         {
             Target = nearestMonster;
 
-            // Damage is dealt once fTickTime reaches fDestroyTime, e.g. 0.3 s of staying in range
+            // Damage is dealt once fTickTime reaches fAttackTime, e.g. 0.3 s of staying in range
             // gives one hit, then the timer resets.
             fTickTime += Time.deltaTime;
 
             // Names are matched by substring, so a name holding none of the three words keeps
-            // fDestroyTime at 0 and attacks every frame it is in range.
+            // fAttackTime at 0 and attacks every frame it is in range.
             if (name.Contains("Mouse"))
             {
-                fDestroyTime = MDestroyTime;
+                fAttackTime = MAttackTime;
             }
             if (name.Contains("Shooter"))
             {
-                fDestroyTime = SDestroyTime;
+                fAttackTime = SAttackTime;
             }
             if (name.Contains("Guardian"))
             {
-                fDestroyTime = GDestroyTime;
+                fAttackTime = GAttackTime;
             }
-            if (fTickTime >= fDestroyTime)
+            if (fTickTime >= fAttackTime)
             {
                 ATTACK();
                 // Targets whose name contains "cannon" take damage through CannonHP; every other

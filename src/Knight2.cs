@@ -22,7 +22,7 @@ public class Knight2 : MonoBehaviour
     public float shortestDistance = Mathf.Infinity;
     public GameObject nearestMonster;
     public GameObject[] Monsters;
-    private float fDestroyTime = 0.1f;
+    private float fAttackTime = 0.1f;
     private float fTickTime;
 
     void OnDrawGizmosSelected()
@@ -59,9 +59,9 @@ public class Knight2 : MonoBehaviour
             Target = nearestMonster;
 
             fTickTime += Time.deltaTime;
-            // With fDestroyTime at 0.1 s this unit attacks roughly ten times per second while in
+            // With fAttackTime at 0.1 s this unit attacks roughly ten times per second while in
             // range.
-            if (fTickTime >= fDestroyTime)
+            if (fTickTime >= fAttackTime)
             {
                 Debug.Log("어택쓰111111111111111111111111111111111111");
                 ATTACK();

@@ -16,7 +16,7 @@ public class MOUSEKNIGHT : MonoBehaviour
     public float shortestDistance = Mathf.Infinity;
     public GameObject nearestMonster;
     public GameObject[] Monsters;
-    private float fDestroyTime = 0.1f;
+    private float fAttackTime = 0.1f;
     private float fTickTime;
     // Start is called before the first frame update
     void Start()
@@ -50,7 +50,7 @@ public class MOUSEKNIGHT : MonoBehaviour
             Target = nearestMonster;
 
             fTickTime += 0.1f;
-            if (fTickTime >= fDestroyTime)
+            if (fTickTime >= fAttackTime)
             {
                 Debug.Log("어택쓰111111111111111111111111111111111111");
                 ATTACK();

@@ -18,7 +18,7 @@ public class Soldier : MonoBehaviour
     /// <summary>
     /// Attack gap threshold; each 0.1 s poll adds its interval, so hits come every 0.3 s.
     /// </summary>
-    private float fDestroyTime = 0.27f;
+    private float fAttackTime = 0.27f;
     private float fTickTime;
     // Start is called before the first frame update
     void Start()
@@ -52,7 +52,7 @@ public class Soldier : MonoBehaviour
             Target = nearestMonster;
 
             fTickTime += 0.1f;
-            if (fTickTime >= fDestroyTime)
+            if (fTickTime >= fAttackTime)
             {
                 Debug.Log("어택쓰111111111111111111111111111111111111");
                 ATTACK();

@@ -26,7 +26,7 @@ public class Tanker : MonoBehaviour
     /// <summary>
     /// Seconds of time that must build up between two hits while a monster stays within Range.
     /// </summary>
-    private float fDestroyTime = 0.27f;
+    private float fAttackTime = 0.27f;
 
     void Start()
     {
@@ -70,7 +70,7 @@ public class Tanker : MonoBehaviour
             // This runs from InvokeRepeating, so each tick adds its 0.1 s interval, not the last
             // frame's deltaTime.
             fTickTime += 0.1f;
-            if (fTickTime >= fDestroyTime)
+            if (fTickTime >= fAttackTime)
             {
                 Debug.Log("어택쓰111111111111111111111111111111111111");
                 ATTACK();
