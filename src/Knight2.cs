@@ -81,8 +81,7 @@ public class Knight2 : MonoBehaviour
             if (shortestDistance <= DetectRange)
             {
                 Target = nearestMonster;
-                //이 밑줄 6줄은 회전을 하면서 바라보게 만들어줌.
-                float dis = Vector3.Distance(transform.position, Target.transform.position);
+                //이 밑줄 5줄은 회전을 하면서 바라보게 만들어줌.
                 RUN();
 
                 Vector3 dir = Target.transform.position - transform.position;

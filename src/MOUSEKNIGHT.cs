@@ -70,7 +70,6 @@ public class MOUSEKNIGHT : MonoBehaviour
             if (shortestDistance <= DetectRange)
             {
                 Target = nearestMonster;
-                float dis = Vector3.Distance(transform.position, Target.transform.position);
                 RUN();
 
                 Vector3 dir = Target.transform.position - transform.position;
