@@ -85,7 +85,7 @@ public class Knight2 : MonoBehaviour
                 RUN();
 
                 Vector3 dir = Target.transform.position - transform.position;
-                transform.Translate(dir.normalized * 10f * Time.deltaTime, Space.World);
+                transform.Translate(dir.normalized * speed * Time.deltaTime, Space.World);
                 transform.rotation = Quaternion.LookRotation(dir);
 
                 Target = null;
