@@ -110,16 +110,16 @@ public class Tanker : MonoBehaviour
         Monsters = null;
         Debug.Log(Monsters + "아무것도 없는게 저앗ㅇ22222222222222222222222222222222");
         Monsters = GameObject.FindGameObjectsWithTag("Team1");
-        foreach (GameObject M in Monsters) { Debug.Log(M + "두개가 있어야 정상!!@!#!@#!@#@#@#@@@@@@@@@@@@@@@@@@@@@@@@@@@############"); }
+        foreach (GameObject go in Monsters) { Debug.Log(go + "두개가 있어야 정상!!@!#!@#!@#@#@#@@@@@@@@@@@@@@@@@@@@@@@@@@@############"); }
 
         shortestDistance = Mathf.Infinity; // 거리의 최단값을 찾기 위해서 무한이라는 값인 Mathf.Infinity를 넣어줍니다.
-        foreach (GameObject I in Monsters)
+        foreach (GameObject go in Monsters)
         {
-            float distanceToMonster = Vector3.Distance(transform.position, I.transform.position); // 자신과 몬스터의 거리를 구해서 distanceToMonster에 넣어줍니다.
+            float distanceToMonster = Vector3.Distance(transform.position, go.transform.position); // 자신과 몬스터의 거리를 구해서 distanceToMonster에 넣어줍니다.
             if (distanceToMonster < shortestDistance) // 만약 지금 구한 거리가 shortestDistance 보다 가까운 거리라면
             {
                 shortestDistance = distanceToMonster; // 그 거리를 shortestDistance에 넣어줍니다.
-                nearestMonster = I;                // 그리고 그 몬스터를 가장 가까운 몬스터라는 변수에 넣어줍니다.
+                nearestMonster = go;               // 그리고 그 몬스터를 가장 가까운 몬스터라는 변수에 넣어줍니다.
             }
         }
     }
