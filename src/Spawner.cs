@@ -202,14 +202,14 @@ public class Spawner : MonoBehaviour
     /// Builds a route of waypoint Transforms for a route set from 1 to 8. Sets 1 to 6 pick one of
     /// four variants at random. Set 7 and set 8 always return the same two points.
     /// </summary>
-    Transform[] getWay(int state)
+    Transform[] getWay(int routeSet)
     {
         // With int arguments the upper bound is excluded, so this gives 1 to 4, one value for each
         // variant below.
         int random = Random.Range(1, 5);
         // A route set outside 1 to 8 returns this array of three null entries.
         Transform[] Way = new Transform[3];
-        switch (state) {
+        switch (routeSet) {
             case 1:
                 // Top and bottom routes have four points and middle routes three; every variant
                 // ends at the side's LastPoint.
