@@ -85,8 +85,8 @@ public static class Scenes
         string[] kinds = { "Knight", "Shooter", "Guardian" };
         for (int i = 0; i < 3; i++)
         {
-            spawners[i] = SpawnButton(kinds[i] + "Button", main, blue[i], -1, blueSpawn, false);
-            spawners[i + 3] = SpawnButton("R" + kinds[i] + "Button", main, red[i], -2, redSpawn, true);
+            spawners[i] = SpawnButton(kinds[i] + "Button", main, blue[i], Spawner.BLUE, blueSpawn, false);
+            spawners[i + 3] = SpawnButton("R" + kinds[i] + "Button", main, red[i], Spawner.RED, redSpawn, true);
         }
         LaneButtons top = Lane("TopButton", main, spawners, blueLane, redLane);
         Click(top.gameObject, top.setTop);
