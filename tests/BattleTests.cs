@@ -28,13 +28,7 @@ public class BattleTests
         Play.Until(() => !GameObject.Find("Red_cannon"), 40);
         Reach("Red_Buildingcannon", 20);
         Play.Until(() => !GameObject.Find("Red_Buildingcannon"), 40);
-        Vector3 last = blue.transform.position;
-        Play.Until(() =>
-        {
-            if (blue) last = blue.transform.position;
-            return !blue;
-        }, 60);
-        Play.Near(200, 200, last);
+        Play.Near(200, 200, Play.UntilGone(blue, 60));
     }
 
     /// <summary>

@@ -39,6 +39,20 @@ static class Play
         Assert.True(condition(), "not within " + seconds + " s");
     }
 
+    /// <summary>
+    /// Steps frames until the object is gone, at most the given seconds; where it last stood.
+    /// </summary>
+    public static Vector3 UntilGone(GameObject g, float seconds)
+    {
+        Vector3 last = g.transform.position;
+        Until(() =>
+        {
+            if (g) last = g.transform.position;
+            return !g;
+        }, seconds);
+        return last;
+    }
+
     public static void Near(float x, float z, Vector3 p, float within = 0.5f)
     {
         Assert.True(Math.Abs(p.x - x) <= within && Math.Abs(p.z - z) <= within, $"({p.x}, {p.z}) is not near ({x}, {z})");

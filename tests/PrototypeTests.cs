@@ -32,13 +32,7 @@ public class PrototypeTests
         Assert.False(impact);
         Play.Until(() => !trigger.lockE, 10);
         Assert.InRange(bug.transform.position.x, 29, 31);
-        Vector3 last = enemy.transform.position;
-        Play.Until(() =>
-        {
-            if (enemy) last = enemy.transform.position;
-            return !enemy;
-        }, 20);
-        Play.Near(40, 37, last, 1);
+        Play.Near(40, 37, Play.UntilGone(enemy, 20), 1);
         Play.Until(() => bug.transform.position.z > 39.5f, 10);
         Vector3 end = bug.transform.position;
         Runner.Run(1);
